@@ -1,0 +1,14 @@
+namespace LootBox
+{
+    /// <summary>
+    /// None is 0, the default value of an unset field.
+    /// </summary>
+    public enum GiftType
+    {
+        None,
+        DigitalCurrency,
+        GameWeapon,
+        GameGrenade,
+        Health
+    }
+}
