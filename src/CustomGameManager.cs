@@ -96,8 +96,6 @@ public class CustomGameManager : MonoBehaviour
         // before Instance is set.
         playerMaterial.mainTexture = playerTextures[PlayerSelection.currentIndex];
 
-        // Spawn uses the stored mission number, which is read before the fixed value assigned at
-        // the end of Awake.
         Player.transform.position = SpawnPoint[currentMissionNumber].position;
 
 
@@ -107,10 +105,6 @@ public class CustomGameManager : MonoBehaviour
         {
             Instance = this;
         }
-
-        // This overrides the stored mission, so Start, the kill counts, rewards and AcceptButton
-        // all act on mission 6 whatever was saved.
-        currentMissionNumber = 6;
     }
 
     void Start()
@@ -461,6 +455,7 @@ public class CustomGameManager : MonoBehaviour
             {
                 // The reward is granted only inside the ad-completion callback.
                 PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 200);
+                FindObjectOfType<LootBox.LootBoxScreen>().VideoCompleted();
             });
         }
 

@@ -11,7 +11,7 @@ public class GameConfigurationLoot : MonoBehaviour {
 
 // Keys are here tobe used 
 
-    public static GameConfiguration instance;
+    public static GameConfigurationLoot instance;
 
     // configure these keys according to your own need 
     //if you want to entertain more sub modules in your game then come forward
@@ -49,10 +49,10 @@ public class GameConfigurationLoot : MonoBehaviour {
         // is destroyed.
         if (instance == null)
         {
-            instance = GetComponent<GameConfiguration>();
+            instance = GetComponent<GameConfigurationLoot>();
             DontDestroyOnLoad(this.gameObject);
         }
-        else if (instance != GetComponent<GameConfiguration>())
+        else if (instance != GetComponent<GameConfigurationLoot>())
         {
             // Destroy is deferred to the end of the frame, so the rest of Awake still runs on a
             // duplicate.

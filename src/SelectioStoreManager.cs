@@ -47,9 +47,6 @@ public class SelectioStoreManager : MonoBehaviour
     void Start()
     {
         InitStoreManager(0);
-        // Runs after InitStoreManager, so gold is reset to 100000 on every start regardless of
-        // saved progress.
-        PlayerPrefs.SetInt("TotalCash", 100000);
     }
 
     // Update is called once per frame

@@ -11,6 +11,7 @@ namespace AldeVia
         Bike_Steeling_Roaming,
         Box_Delivery,
         Agent_PickDrop,
-        Superman_kill
+        Superman_kill,
+        Kill_Civillians
     }
 }

@@ -2,15 +2,6 @@ using UnityEngine;
 
 namespace LootBox
 {
-    /// <summary>
-    /// The kind of gift a box holds. It picks which GameGifts entry is rolled and what gets
-    /// granted.
-    /// </summary>
-    public enum GiftType
-    {
-        DigitalCurrency, GameWeapon,GameGrenade,Health
-    }
-
     [System.Serializable]
     public class GameCurrency
     {
