@@ -52,7 +52,7 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         bool _enabled = true;
-        internal bool awoken, started;
+        internal bool awoken, started, live;
         public bool enabled
         {
             get { return _enabled; }
@@ -60,7 +60,7 @@ namespace UnityEngine
             {
                 if (_enabled == value) return;
                 _enabled = value;
-                if (gameObject != null && gameObject.activeInHierarchy && !Host.loading && awoken) Host.Send(this, value ? "OnEnable" : "OnDisable");
+                if (gameObject != null && gameObject.activeInHierarchy && !Host.loading && awoken) { if (value) Host.On(this); else Host.Off(this); }
             }
         }
     }
@@ -144,7 +144,7 @@ namespace UnityEngine
             {
                 b.awoken = true;
                 Host.Send(b, "Awake");
-                if (b.enabled && !b.destroyed) Host.Send(b, "OnEnable");
+                if (b.enabled && !b.destroyed) Host.On(b);
             }
             return c;
         }

@@ -73,15 +73,18 @@ namespace UnityEngine
                 {
                     if (!g.activeInHierarchy || b.destroyed) continue;
                     if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
-                    if (b.enabled && g.activeInHierarchy && !b.destroyed) Send(b, "OnEnable");
+                    if (b.enabled && g.activeInHierarchy && !b.destroyed) On(b);
                 }
         }
 
         internal static void Disable(GameObject g)
         {
-            foreach (Behaviour b in g.components.OfType<Behaviour>().ToList())
-                if (b.enabled && b.awoken) Send(b, "OnDisable");
+            foreach (Behaviour b in g.components.OfType<Behaviour>().ToList()) Off(b);
         }
+
+        // OnEnable and OnDisable alternate: each runs only when the component's state really changes.
+        internal static void On(Behaviour b) { if (!b.live) { b.live = true; Send(b, "OnEnable"); } }
+        internal static void Off(Behaviour b) { if (b.live) { b.live = false; Send(b, "OnDisable"); } }
 
         static MethodInfo Find(Type type, string name, int args)
         {
@@ -168,7 +171,7 @@ namespace UnityEngine
             }
             else if (o is Component c)
             {
-                if (c is Behaviour b && b.enabled && b.awoken && c.gameObject.activeInHierarchy) Send(b, "OnDisable");
+                if (c is Behaviour b) Off(b);
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
             }
