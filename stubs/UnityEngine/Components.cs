@@ -10,9 +10,8 @@ namespace UnityEngine
         public bool mute;
         public AudioClip clip;
         public int playCount { get; set; }
-        public AudioClip lastPlayed { get; set; }
-        public void Play() { playCount++; lastPlayed = clip; }
-        public void PlayOneShot(AudioClip c) { playCount++; lastPlayed = c; }
+        public void Play() { playCount++; }
+        public void PlayOneShot(AudioClip c) { playCount++; }
     }
 
     public class Animator : Behaviour { public string state { get; set; } public void Play(string stateName) => state = stateName; }

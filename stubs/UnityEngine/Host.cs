@@ -224,7 +224,7 @@ namespace UnityEngine
         {
             Vector2 delta = phase == TouchPhase.Began ? Vector2.zero : position - lastTouch;
             lastTouch = position;
-            Input.current = new[] { new Touch { fingerId = 0, phase = phase, position = position, deltaPosition = delta } };
+            Input.current = new[] { new Touch { phase = phase, position = position, deltaPosition = delta } };
         }
 
         public static IDictionary<string, object> Prefs { get { return PlayerPrefs.d; } }

@@ -15,14 +15,12 @@ namespace UnityEngine
         public static void SetFloat(string k, float v) => d[k] = v;
         public static void SetString(string k, string v) => d[k] = v;
         public static bool HasKey(string k) => d.ContainsKey(k);
-        public static void DeleteKey(string k) => d.Remove(k);
         public static void DeleteAll() => d.Clear();
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.Out.WriteLine(message);
-        public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) => Log(message);
     }
 
@@ -47,7 +45,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
     }
