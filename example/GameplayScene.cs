@@ -178,7 +178,6 @@ static class GameplayScene
         um.PoliceThreat = Make.Add<PoliceFine>("PoliceThreat", u, null, false);
         um.PoliceThreat.ThreatMark = Off("ThreatMark", 5, um.PoliceThreat.gameObject);
 
-
         TargetLocator tl = Make.Add<TargetLocator>("TargetLocator", canvas);
         tl.Pointer = O("Pointer", tl.gameObject).transform;
         tl.target = dropPt.transform;

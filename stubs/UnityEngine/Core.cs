@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -20,11 +19,7 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            Object copy = Host.Clone(original, position, rotation);
-            return (T)copy;
-        }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Host.Clone(original, position, rotation); }
         public static void Destroy(Object obj) { if (obj) Host.pendingDestroy.Add(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
@@ -161,33 +156,31 @@ namespace UnityEngine
     {
         internal Transform _parent;
         internal List<Transform> children = new List<Transform>();
-        Vector3 _localPosition;
-        Quaternion _localRotation = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
         internal void CopyFrom(Transform old)
         {
             _parent = old._parent;
             children = old.children;
-            _localPosition = old._localPosition;
-            _localRotation = old._localRotation;
+            localPosition = old.localPosition;
+            localRotation = old.localRotation;
             localScale = old.localScale;
             if (_parent != null) _parent.children[_parent.children.IndexOf(old)] = this;
             foreach (Transform c in children) c._parent = this;
         }
 
-        public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
-        public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
-        public Vector3 localEulerAngles { get { return _localRotation.eulerAngles; } set { _localRotation = Quaternion.Euler(value); } }
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 position
         {
-            get { return _parent == null ? _localPosition : _parent.position + _parent.rotation * _localPosition; }
-            set { _localPosition = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * (value - _parent.position); }
+            get { return _parent == null ? localPosition : _parent.position + _parent.rotation * localPosition; }
+            set { localPosition = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * (value - _parent.position); }
         }
         public Quaternion rotation
         {
-            get { return _parent == null ? _localRotation : _parent.rotation * _localRotation; }
-            set { _localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
+            get { return _parent == null ? localRotation : _parent.rotation * localRotation; }
+            set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
         }
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
         public void SetParent(Transform p, bool worldPositionStays = true)
@@ -211,7 +204,7 @@ namespace UnityEngine
             }
             return t;
         }
-        public void Rotate(Vector3 eulers) { _localRotation = _localRotation * Quaternion.Euler(eulers); }
+        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
     }
 
     public class RectTransform : Transform
@@ -237,7 +230,6 @@ namespace UnityEngine
         internal long resumeFrame;
         internal double resumeAt;
         internal AsyncOperation waitFor;
-        internal bool done;
 
         internal bool Ready { get { return Host.frame >= resumeFrame && Host.clock >= resumeAt - 1e-6 && (waitFor == null || waitFor.isDone); } }
         internal void Advance()
@@ -245,7 +237,7 @@ namespace UnityEngine
             bool more;
             try { more = routine.MoveNext(); }
             catch (Exception e) { Host.Log(owner, e); more = false; }
-            if (!more) { done = true; Host.coroutines.Remove(this); return; }
+            if (!more) { Host.coroutines.Remove(this); return; }
             object y = routine.Current;
             resumeFrame = Host.frame + 1;
             resumeAt = y is WaitForSeconds w ? Host.clock + w.seconds : 0;
@@ -253,14 +245,13 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         internal string scene;
         public float progress { get; internal set; }
@@ -303,7 +294,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
@@ -314,6 +304,6 @@ namespace UnityEngine.SceneManagement
             Host.loadingOp = new AsyncOperation { scene = sceneName };
             return Host.loadingOp;
         }
-        public static Scene GetActiveScene() { return new Scene { name = Host.sceneName, buildIndex = Host.scenes.Keys.ToList().IndexOf(Host.sceneName) }; }
+        public static Scene GetActiveScene() { return new Scene { name = Host.sceneName }; }
     }
 }

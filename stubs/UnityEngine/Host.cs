@@ -137,7 +137,7 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToList())
             {
                 if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) coroutines.Remove(co);
-                else if (co.Ready && !co.done) co.Advance();
+                else if (co.Ready) co.Advance();
             }
             Input.current = new Touch[0];
             EndOfFrame();
@@ -156,7 +156,7 @@ namespace UnityEngine
             {
                 string name = pendingScene;
                 pendingScene = null;
-                LoadNow(name);
+                Load(name);
             }
         }
 
@@ -177,7 +177,8 @@ namespace UnityEngine
             }
         }
 
-        static void LoadNow(string name)
+        // Loads a scene now; the game's first scene is started this way, with no scene before it.
+        public static void Load(string name)
         {
             if (!scenes.ContainsKey(name)) { Console.WriteLine("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings."); return; }
             foreach (GameObject g in roots.Where(g => !g.kept).ToList()) DestroyNow(g);
@@ -190,9 +191,6 @@ namespace UnityEngine
             int index = scenes.Keys.ToList().IndexOf(name);
             foreach (Component c in ActiveComponents().ToList()) if (c is Behaviour) Send(c, "OnLevelWasLoaded", index);
         }
-
-        // Starts a scene as the game's first scene does, with no scene before it.
-        public static void Load(string name) { LoadNow(name); }
 
         // Clears the whole world: every object, pending work, saved values, time and input.
         public static void Reset()
@@ -231,9 +229,7 @@ namespace UnityEngine
 
         public static HashSet<KeyCode> Keys { get { return Input.keys; } }
 
-        public static Object Clone(Object original) { return Clone(original, null, null); }
-
-        public static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        public static Object Clone(Object original, Vector3? position = null, Quaternion? rotation = null)
         {
             GameObject src = original is Component oc ? oc.gameObject : (GameObject)original;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -273,6 +269,7 @@ namespace UnityEngine
                 {
                     if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     object v = f.GetValue(from);
+                    if (v is Events.UnityEventBase) continue;
                     if (v is Object o && map.ContainsKey(o)) v = map[o];
                     else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
                     {

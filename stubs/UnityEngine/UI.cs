@@ -11,13 +11,6 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
         public void RemoveAllListeners() => calls.Clear();
-        // A copied component (Instantiate copies its fields) gets its own event holding the same listeners.
-        object owner;
-        internal static T Own<T>(ref T e, object self) where T : UnityEventBase, new()
-        {
-            if (e == null || e.owner != self) { var n = new T { owner = self }; if (e != null) n.calls.AddRange(e.calls); e = n; }
-            return e;
-        }
     }
 
     public class UnityEvent : UnityEventBase
@@ -75,15 +68,13 @@ namespace UnityEngine.UI
     public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
-        ButtonClickedEvent click;
-        public ButtonClickedEvent onClick => UnityEventBase.Own(ref click, this);
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
     }
 
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
-        SliderEvent changed;
-        public SliderEvent onValueChanged => UnityEventBase.Own(ref changed, this);
+        public SliderEvent onValueChanged { get; } = new SliderEvent();
         float min, max = 1f, val;
         public float minValue { get => min; set { min = value; Set(val); } }
         public float maxValue { get => max; set { max = value; Set(val); } }
