@@ -54,9 +54,21 @@ public class PurchasingPopUp : MonoBehaviour
     }
     public void YesBtnClicked()
     {
-        // The purchase runs again on confirm, so gold is checked a second time and a shortfall
-        // reopens this popup as a warning.
-        myManager.PurchaseItem();
+        // With a store manager the purchase runs again on confirm, so gold is checked a second
+        // time and a shortfall reopens this popup as a warning. Without one, PurchasingType says
+        // whether the vehicle selection buys its vehicle (true) or its colour (false).
+        if (myManager != null)
+        {
+            myManager.PurchaseItem();
+        }
+        else if (PurchasingType)
+        {
+            FindObjectOfType<VehicleSelection>().PurchaseActiveVehicle();
+        }
+        else
+        {
+            FindObjectOfType<VehicleSelection>().PurchaseActiveColor();
+        }
         BackBtnClicked();
     }
     public void BackBtnClicked()

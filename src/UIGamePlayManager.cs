@@ -92,6 +92,10 @@ public class UIGamePlayManager : MonoBehaviour
 		{
 			item.SetActive(false);
 		}
+		foreach (GameObject item in OnBoxDelivery)
+		{
+			item.SetActive(false);
+		}
 	}
 
 	public void UpdateMissionMainUI(MissionPoint mp)
@@ -109,6 +113,10 @@ public class UIGamePlayManager : MonoBehaviour
 				item.SetActive(false);
 			}
 			foreach (GameObject item in OnCarRidingMissionUI)
+			{
+				item.SetActive(false);
+			}
+			foreach (GameObject item in OnBoxDelivery)
 			{
 				item.SetActive(false);
 			}
@@ -131,6 +139,10 @@ public class UIGamePlayManager : MonoBehaviour
 			{
 				item.SetActive(false);
 			}
+			foreach (GameObject item in OnBoxDelivery)
+			{
+				item.SetActive(false);
+			}
 			foreach (GameObject item in OnCarRidingMissionUI)
 			{
 				item.SetActive(true);
@@ -150,6 +162,10 @@ public class UIGamePlayManager : MonoBehaviour
 			{
 				item.SetActive(false);
 			}
+			foreach (GameObject item in OnBoxDelivery)
+			{
+				item.SetActive(false);
+			}
 			foreach (GameObject item in OnCiviliansKillsMissionUI)
 			{
 				item.SetActive(true);
@@ -166,6 +182,10 @@ public class UIGamePlayManager : MonoBehaviour
 				item.SetActive(false);
 			}
 			foreach (GameObject item in OnCarRidingMissionUI)
+			{
+				item.SetActive(false);
+			}
+			foreach (GameObject item in OnBoxDelivery)
 			{
 				item.SetActive(false);
 			}

@@ -358,14 +358,18 @@ public class GameplayTests : Play
         string[] groups = { "OnBikeRidingMissionUI0", "OnCarRidingMissionUI0", "OnCiviliansKillsMissionUI0", "OnGangsterKillsMissionUI0" };
         for (int i = 0; i < 4; i++)
         {
+            mp.typeOfLevel = AldeVia.LevelType.Box_Delivery;
+            hud.UpdateMissionMainUI(mp);
+            Assert.True(On("OnBoxDelivery0") && !On(groups[(i + 3) % 4]));
             mp.typeOfLevel = types[i];
             hud.UpdateMissionMainUI(mp);
             for (int j = 0; j < 4; j++) Assert.Equal(i == j, On(groups[j]));
+            Assert.False(On("OnBoxDelivery0"));
         }
         mp.typeOfLevel = AldeVia.LevelType.Box_Delivery;
         hud.UpdateMissionMainUI(mp);
-        Assert.True(On("OnBoxDelivery0") && !On("OnGangsterKillsMissionUI0"));
         hud.ResetMissionUI();
+        Assert.False(On("OnBoxDelivery0"));
         hud.UpdateCivilianKillsCount(4);
         hud.UpdateTargetKillsCount(2, 5);
         Assert.Equal("2/5", Txt("GangsterKillCountTxt"));

@@ -122,12 +122,13 @@ public class MenuTests : Play
         PlayerPrefs.SetInt("TotalCash", 9000);
         Run("call purchasingPopUp BackBtnClicked", "call VehicleSelection vehicleBuyBtnClicked");
         Assert.Equal("Confirmation", Get<Text>("purchasingPopUp/title").text);
-        Run("call VehicleSelection PurchaseActiveVehicle");
+        Run("call purchasingPopUp YesBtnClicked");
         Assert.Equal(1, PlayerPrefs.GetInt("Vehicle_2"));
         Assert.Equal(2000, Cash);
         Assert.False(On("vehicle_CenterLock"));
-        Run("call VehicleSelection ColorBuyBtnClicked 1", "call VehicleSelection PurchaseActiveColor");
+        Run("call VehicleSelection ColorBuyBtnClicked 1", "call purchasingPopUp YesBtnClicked");
         Assert.Equal(1, PlayerPrefs.GetInt("Color_1"));
+        Assert.False(On("purchasingPopUp"));
         Assert.Equal(500, Cash);
         Run("call VehicleSelection DirectVehicleShow 0");
         Assert.True(On("vehicleList0") && !On("vehicleList2"));
