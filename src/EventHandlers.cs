@@ -14,8 +14,6 @@ public static class EventHandlers
 
 	static int civilianKills, gangsterKills;
 
-	static float gameTime;
-
 	static string playerSelected = string.Empty;
 
 	public static void updateCash(int cash)
@@ -38,7 +36,6 @@ public static class EventHandlers
 
 	public static void UpdateGameTime(float time)
 	{
-		gameTime = time;
 		if (OnGameTimeUpdated != null) OnGameTimeUpdated(time);
 	}
 
