@@ -146,9 +146,9 @@ public class CustomGameManager : MonoBehaviour
             TotalRtime = (int)TimeTaken;
 
 
-            // Seconds come from the float remainder, so 125.7 seconds shows as "2:06"; once the
+            // Seconds are the floored remainder, so 125.7 seconds shows as "2:05"; once the
             // time goes negative the text shows negative parts.
-            string minutes = string.Format("{0:0}:{1:00}", Mathf.Floor(TotalGameTime / 60), TotalGameTime % 60);
+            string minutes = string.Format("{0:0}:{1:00}", Mathf.Floor(TotalGameTime / 60), Mathf.Floor(TotalGameTime % 60));
 
 
 

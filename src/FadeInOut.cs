@@ -40,12 +40,13 @@ public class FadeInOut : MonoBehaviour {
             if (targetAlpha.Equals(1)) {
                 canvasGroup.blocksRaycasts = true;
             }
-            else if (targetAlpha.Equals(0)) {
+            else {
                 canvasGroup.blocksRaycasts = false;
             }
         }
         else {
             canvasGroup.alpha = Mathf.SmoothDamp(canvasGroup.alpha, targetAlpha, ref currentVelocity, timeToFade);
+            canvasGroup.blocksRaycasts = false;
             // Snaps to the target within 0.01 so the fade ends and raycast blocking becomes exact.
             if (IsApproximately(canvasGroup.alpha, targetAlpha, 0.01f)) {
                 canvasGroup.alpha = targetAlpha;

@@ -37,7 +37,7 @@ public class InstantiateTest : MonoBehaviour
 
     public void policeCall()
     {
-
+        Vector3 position = this.position;
 
 
         foreach (var item in abc)

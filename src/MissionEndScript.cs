@@ -6,6 +6,7 @@ using UnityEngine.SceneManagement;
 
 public class MissionEndScript : MonoBehaviour {
     public GameObject girls;
+    bool reached;
     // Use this for initialization
     void Start () {
 
@@ -19,15 +20,15 @@ public class MissionEndScript : MonoBehaviour {
 
 
     /// <summary>
-    /// Unity runs an IEnumerator OnTriggerEnter as a coroutine. Each vehicle entry starts its own
-    /// run, and nothing here blocks repeats.
+    /// Unity runs an IEnumerator OnTriggerEnter as a coroutine. Only the first vehicle entry
+    /// completes the mission.
     /// </summary>
     IEnumerator OnTriggerEnter(Collider other)
 	{
 
-        if (other.gameObject.CompareTag("Vehicle"))
+        if (other.gameObject.CompareTag("Vehicle") && !reached)
         {
-        
+            reached = true;
             if (CustomGameManager.currentMissionNumber != 3)
             {
                 CustomGameManager.Instance.ShowHidePanel.SetActive(true);

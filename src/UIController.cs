@@ -10,8 +10,10 @@ public class UIController : MonoBehaviour
 
 	public void setAlert(string title, string desc, string btnMsg, string act)
 	{
-		// Sets up the prefab asset's component directly; nothing is instantiated here.
-		AlertBox component = AlertBoxPrefab.GetComponent<AlertBox>();
+		// Shows a copy of the prefab under the canvas; the prefab itself is left as it is.
+		GameObject alertBox = Object.Instantiate(AlertBoxPrefab);
+		alertBox.transform.SetParent(MainCanvas.transform, false);
+		AlertBox component = alertBox.GetComponent<AlertBox>();
 		component.Setup(title, desc, btnMsg, act);
 	}
 

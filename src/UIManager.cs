@@ -67,12 +67,13 @@ public class UIManager : MonoBehaviour
             Instance = this;
         }
 
-        // After one second this sets currentState, overwriting any state chosen in that first
-        // second.
+        // After one second this sets currentState, unless the player has left the main menu.
         Invoke("rateZ", 1);
     }
     void rateZ()
     {
+        if (currentState != MainState.main)
+            return;
         // Shows the rate popup on every menu load until rateBtnClick has stored rateZ as 1;
         // rateNoBtnClick does not store it.
         if (PlayerPrefs.GetInt("rateZ") == 1)

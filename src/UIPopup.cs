@@ -185,6 +185,7 @@ public class UIPopup : MonoBehaviour {
 
         transform.localScale = new Vector3(1, 1, 1);
         canvasGroup.alpha = 1;
+        isScaling = false;
     }
 
     public void Dismiss() {

@@ -95,7 +95,7 @@ public class GameplayTests : Play
         ToGameplay(1);
         Manager.timerStartForCar(true, 125.8f);
         Run("wait 0.1");
-        Assert.Equal("2:06", Txt("TimeRemaining"));
+        Assert.Equal("2:05", Txt("TimeRemaining"));
         Manager.timerStartForCar(true, 0.5f);
         string printed = Run("wait 3.4");
         Assert.False(On("MissionFailedPanel"));
@@ -223,13 +223,14 @@ public class GameplayTests : Play
         Run("call CustomGameManager AcceptButton", "enter Car MissionStart", "wait 0.1");
         Assert.Equal("Car/Parent/MissionStart", Host.Path(Find("MissionStart")));
         Assert.True(On("MissionEnd"));
-        Run("enter Car MissionEnd");
+        Run("enter Car MissionEnd", "enter Car MissionEnd");
         Assert.True(On("ShowHidePanel"));
         Assert.Equal(Find("Drop").transform.position, Find("FirstAid").transform.position);
         Run("wait 1.9");
         Assert.False(On("CongratulationScreen"));
-        Run("wait 0.2");
+        Assert.Equal(1, Run("wait 0.2").Split("CustomEvent12").Length - 1);
         Assert.True(On("CongratulationScreen"));
+        Assert.Equal(500, Cash);
     }
 
     [Fact]

@@ -238,8 +238,10 @@ public class MenuTests : Play
     public void J13_AlertAndLoadingScreen()
     {
         Get<UIController>("UIController").setAlert("Title", "Body", "OK", "act");
-        Assert.True(On("AlertBox"));
-        Assert.Equal("Body", Get<Text>("AlertBox/Description").text);
+        Assert.Equal("Canvas", Find("AlertBox(Clone)").transform.parent.name);
+        Assert.True(On("AlertBox(Clone)") && !On("AlertBox"));
+        Assert.Equal("Body", Get<Text>("AlertBox(Clone)/Description").text);
+        Assert.NotEqual("Body", Get<Text>("AlertBox/Description").text);
         Run("call UIController OpenScene X");
         Assert.Equal("Canvas", Find("LoadingScreen(Clone)").transform.parent.name);
     }
@@ -279,6 +281,12 @@ public class MenuTests : Play
         Assert.Equal(-800, Get<RectTransform>("UIPopup").anchoredPosition.y);
         Run("wait 1");
         Assert.Equal(0, Get<RectTransform>("UIPopup").anchoredPosition.y);
+        popup.Dismiss();
+        Run("wait 0.05");
+        popup.Show(PopupInEffects.Left, UIPopupType.OneButtonPopup, "T", "D", new KeyValuePair<string, System.Action>("A", () => pressed++));
+        Run("wait 1", "click UIPopup/Buttons/Button1");
+        Assert.Equal(Vector3.one, popup.transform.localScale);
+        Assert.Equal(11, pressed);
     }
 
     [Fact]
